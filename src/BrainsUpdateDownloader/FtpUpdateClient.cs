@@ -50,7 +50,7 @@ namespace BrainsUpdateDownloader
                 }
                 catch(Exception)
                 {
-                    _client.AutoConnect();
+                    if (_client.AutoConnect() == null) throw;   //どの接続方法でも繋がらなければ最初のエラーを返す
                 }
 
                 returnValue = true;
@@ -106,7 +106,7 @@ namespace BrainsUpdateDownloader
 
                 foreach (FtpListItem item in _client.GetListing(downloadFtpHome))
                 {
-                    if (item.Type == FtpObjectType.File)
+                    if (item.Type == FtpFileSystemObjectType.File)
                     {
                         if (string.IsNullOrEmpty(downloadFtpHome))
                         {

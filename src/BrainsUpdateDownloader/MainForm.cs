@@ -457,7 +457,7 @@ namespace BrainsUpdateDownloader
 
                 // ドキュメントファルダコピー
                 foreach (string dir in System.IO.Directory.GetDirectories(srcDriDir, "*", System.IO.SearchOption.TopDirectoryOnly)){
-                    string[] tmps = dir.Split(new char[] { '\\' });
+                    string[] tmps = dir.Split(new char[] { '\\', '/' });
                     string tgtPath = tgtDriDir + "\\" + tmps[tmps.Length - 1];
                     if (!Directory.Exists(tgtPath)) {
                         Utility.comfn.CopyDirectory(dir, tgtPath);
