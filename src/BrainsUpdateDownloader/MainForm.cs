@@ -644,7 +644,7 @@ namespace BrainsUpdateDownloader
                 //ファイルチェック
                 Utility.Log.Info("開始", "サーバにアップロード","","");
 
-                String ftpSrcDir = extractPath;
+                String ftpSrcDir = Path.GetFullPath(extractPath);
                 string logFileSrcPath = "";
                 string ym = "";
                 //アップロードファイルが存在していて
@@ -677,15 +677,15 @@ namespace BrainsUpdateDownloader
                                     if (!Directory.Exists(System.IO.Path.GetDirectoryName(tgtFile))) {
                                         Directory.CreateDirectory(System.IO.Path.GetDirectoryName(tgtFile));
                                     }
+                                    if (Path.GetFileName(file).Contains("BrainsUpdate") && Path.GetExtension(file).ToLower() == ".xml") {
+                                        ym = Path.GetFileNameWithoutExtension(file).Replace("BrainsUpdate", "");
+                                    }
                                     if (System.IO.Path.GetFileName(file).ToLower() != System.IO.Path.GetFileName(appUpdater).ToLower()) {
                                         File.Copy(file, tgtFile, true);
                                     }
                                     else {
                                         // 本体がコピーされる場合、再起動するためのファイルを作成しておく
                                         if (i == 0) {
-                                            if (Path.GetFileName(file).Contains("BrainsUpdate") && Path.GetExtension(file).ToLower() == ".xml") {
-                                                ym = Path.GetFileNameWithoutExtension(file).Replace("BrainsUpdate", "");
-                                            }
                                             if (System.IO.Path.GetFileName(file).ToLower() == System.IO.Path.GetFileName(appUpdater).ToLower()) {
                                                 if (File.GetLastWriteTime(appUpdater) < File.GetLastWriteTime(file)) {
                                                     exeFlg = true;

@@ -116,7 +116,7 @@ namespace BrainsUpdateDownloader
                             }
                             catch (Exception ex) { Log.Error(ex); File.Move(oldFile, exe); Log.Info(oldFile + " → " + exe, "自身の更新", "※ファイルコピー失敗のため戻す", ""); }
                             System.Threading.Thread.Sleep(2000);
-                            Process.Start(exe, "up");
+                            Process.Start(Path.GetFullPath(exe), "up");
                             Log.Info(exe + " up", "自身の更新", "起動", "");
                             Application.Exit();
 

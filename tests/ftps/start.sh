@@ -26,8 +26,8 @@ if ! id "$FTP_USER" >/dev/null 2>&1; then
   useradd -d "$FTP_HOME" -s /bin/sh "$FTP_USER"
 fi
 echo "$FTP_USER:$FTP_PASS" | chpasswd
-mkdir -p "$FTP_HOME"
-chown "$FTP_USER:$FTP_USER" "$FTP_HOME"
+mkdir -p "$FTP_HOME/updates"   # テストの DownloadFtpHome
+chown -R "$FTP_USER:$FTP_USER" "$FTP_HOME"
 
 cp "$here/vsftpd.conf" /etc/brains-vsftpd.conf
 pkill -f brains-vsftpd.conf || true
