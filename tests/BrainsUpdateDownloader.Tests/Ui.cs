@@ -32,6 +32,7 @@ namespace BrainsUpdateDownloader.Tests
                 catch (Exception ex) { ui._error = ui._error ?? ex; }
                 timer.Dispose();
             });
+            thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             if (!thread.Join(300000))
@@ -45,14 +46,18 @@ namespace BrainsUpdateDownloader.Tests
         {
             // 一番手前（最後に開いた）フォームだけを扱う
             Form form = Application.OpenForms.Count == 0 ? null : Application.OpenForms[Application.OpenForms.Count - 1];
-            if (form == null || !form.Visible || !_seen.Add(form))
+            if (form == null || !form.Visible)
                 return;
             if (form.GetType() == MessageText.DeclaringType)
             {
-                Messages.Add((string)MessageText.GetValue(form));
+                // ウィンドウマネージャが表示し終える前の Close は効かないことがあるので、閉じるまで繰り返す
+                if (_seen.Add(form))
+                    Messages.Add((string)MessageText.GetValue(form));
                 form.Close();
                 return;
             }
+            if (!_seen.Add(form))
+                return;
             if (onForm != null)
                 Post(form, () => onForm(this, form));
         }
