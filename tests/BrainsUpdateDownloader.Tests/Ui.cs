@@ -37,6 +37,9 @@ namespace BrainsUpdateDownloader.Tests
             thread.Start();
             if (!thread.Join(300000))
                 throw new TimeoutException("UI が終わりません: " + string.Join(" / ", ui.Messages));
+            // 残ったフォーム部品の後始末（ファイナライザ）を X の接続があるうちに済ませる
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             if (ui._error != null)
                 throw new Exception("UI スレッドで失敗しました", ui._error);
             return ui;
