@@ -107,6 +107,7 @@ namespace BrainsUpdateDownloader.Tests
                 NotifyIcon icon = Ui.Get<NotifyIcon>(form, "notifyIcon1");
                 balloon = icon.BalloonTipText;
                 tip = icon.Text;
+                icon.Visible = false;   // Mono: 表示中のバルーンは X の接続があるうちに閉じる
             });
 
             Assert.True(File.Exists(Path.Combine(Documents, "202611", "11月.txt")));
