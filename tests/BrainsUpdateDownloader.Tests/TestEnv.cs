@@ -43,10 +43,7 @@ namespace BrainsUpdateDownloader.Tests
         {
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"Software\jaltebex\BRAINSファイル更新\"))
             {
-                if (value == null)
-                    key.DeleteValue(name, false);
-                else
-                    key.SetValue(name, value);
+                key.SetValue(name, value);
             }
         }
     }
