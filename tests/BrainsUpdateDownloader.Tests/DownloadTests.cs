@@ -18,9 +18,8 @@ namespace BrainsUpdateDownloader.Tests
             MainFormTests.WriteUpdateXml(package, "202612");
             File.WriteAllText(Path.Combine(TestEnv.MakeDir(Path.Combine(package, "files")), "更新.txt"), "12");
             string updates = Path.Combine(TestEnv.FtpRoot, "updates");
-            if (Directory.Exists(Path.Combine(updates, "cd202612")))
-                Directory.Delete(Path.Combine(updates, "cd202612"), true);
-            File.Delete(Path.Combine(updates, "cd202612.zip"));
+            foreach (string dir in Directory.GetDirectories(updates)) Directory.Delete(dir, true);
+            foreach (string file in Directory.GetFiles(updates)) File.Delete(file);
             ZipFile.CreateFromDirectory(package, Path.Combine(updates, "cd202612.zip"));
             Env.Write(new Settings
             {

@@ -21,10 +21,11 @@ namespace BrainsUpdateDownloader.Tests
             get { return Path.Combine(Utility.Const.AppPath, Utility.Const.AppName + ".xml"); }
         }
 
-        /// <summary>設定ファイルを消し、空の作業フォルダを返す</summary>
+        /// <summary>設定ファイルを消し（ログ用フォルダは Program.Main と同じく作り）、空の作業フォルダを返す</summary>
         public static string Reset(string name)
         {
             File.Delete(SettingsFile);
+            Directory.CreateDirectory(Path.Combine(Utility.Const.AppPath, "Log"));
             string dir = Path.Combine(Path.GetTempPath(), "brains-tests", name);
             if (Directory.Exists(dir))
                 Directory.Delete(dir, true);
