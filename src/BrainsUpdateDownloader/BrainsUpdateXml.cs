@@ -31,14 +31,15 @@ namespace BrainsUpdateDownloader
                 XmlSerializer serializer = new XmlSerializer(typeof(BrainsUpdateXml));
 
                 //ファイルを開く
-                StreamReader sr = new StreamReader(
+                using (StreamReader sr = new StreamReader(
                     xmlfile
-                    , new System.Text.UTF8Encoding(false));
-
-                //XMLファイルから読み込み、逆シリアル化する
-                cw = (BrainsUpdateXml)serializer.Deserialize(sr);
-                //閉じる
-                sr.Close();
+                    , new System.Text.UTF8Encoding(false)))
+                {
+                    //XMLファイルから読み込み、逆シリアル化する
+                    cw = (BrainsUpdateXml)serializer.Deserialize(sr);
+                    //閉じる
+                    sr.Close();
+                }
 
             }
             catch (Exception)

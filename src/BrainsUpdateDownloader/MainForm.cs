@@ -338,7 +338,7 @@ namespace BrainsUpdateDownloader
                             // チェックあり
                             checkMark = "済";
                         }
-                        this.timerHistory.Enabled = false;
+                        if (_ExsitUpdate == false) this.timerHistory.Enabled = false;
                         if (_ExsitUpdate == false && !exsitLogFile) {
                             // 未済があった場合
                             this._ExsitUpdate = true;
@@ -637,6 +637,7 @@ namespace BrainsUpdateDownloader
                 }
                 catch (Exception e) {
                     Utility.Log.Info($"{e.Message}", "zip展開", "ERROR", "");
+                    throw;
                 }
                 notifyIcon1.Text = Utility.Const.AppTitle;
                 Utility.Log.Info("終了", "ダウンロードファイル展開","","");
@@ -698,7 +699,8 @@ namespace BrainsUpdateDownloader
                                     }
                                 }
                                 catch (Exception e) {
-                                    Utility.Log.Info($"{e.Message}", "zip展開", "SKIP", "");
+                                    Utility.Log.Info($"{e.Message}", "zip展開", "ERROR", "");
+                                    throw;
                                 }
                             }
                             //zipファイルコピー
@@ -731,14 +733,15 @@ namespace BrainsUpdateDownloader
                             if (System.IO.File.Exists(path)) {
                                 try {
                                     Utility.Log.Info($"{path} {args}", "ダウンロード通知", "起動", hospName);
-                                    System.Diagnostics.Process p = System.Diagnostics.Process.Start(path, args);
-                                    p.WaitForExit(15000);
-                                    if (p.HasExited) {
-                                        Utility.Log.Info("正常終了", "ダウンロード通知", "完了", hospName);
-                                    }
-                                    else {
-                                        Utility.Log.Info("強制終了", "ダウンロード通知", "完了", hospName);
-                                        Utility.comfn.killProcess("BrainsUpdateDownloaderNotification"); //プロセスを終了するメソッド
+                                    using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(path, args)) {
+                                        p.WaitForExit(15000);
+                                        if (p.HasExited) {
+                                            Utility.Log.Info("正常終了", "ダウンロード通知", "完了", hospName);
+                                        }
+                                        else {
+                                            Utility.Log.Info("強制終了", "ダウンロード通知", "完了", hospName);
+                                            Utility.comfn.killProcess("BrainsUpdateDownloaderNotification"); //プロセスを終了するメソッド
+                                        }
                                     }
                                 }
                                 catch (Exception err) {

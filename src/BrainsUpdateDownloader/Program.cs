@@ -64,8 +64,9 @@ namespace BrainsUpdateDownloader
                         }
 
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        Log.Error(ex);
                     }
                     if (Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length > 1)//二重起動防止 
                         return;
@@ -125,8 +126,9 @@ namespace BrainsUpdateDownloader
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log.Error(ex);
             }
 
             if (Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length > 1)//二重起動防止 

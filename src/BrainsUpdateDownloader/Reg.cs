@@ -25,10 +25,12 @@ namespace BrainsUpdateDownloader
             string retVal = "";
             try
             {
-                RegistryKey rKey = getRegkey();
-                if (rKey != null)
+                using (RegistryKey rKey = getRegkey())
                 {
-                    retVal = (string)rKey.GetValue(key);
+                    if (rKey != null)
+                    {
+                        retVal = (string)rKey.GetValue(key);
+                    }
                 }
             }
             catch

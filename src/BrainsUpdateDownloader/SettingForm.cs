@@ -537,6 +537,8 @@ namespace BrainsUpdateDownloader
                                             // page is shown, because later saves and paging read
                                             // the page number from this label.
                                             lblUploadAnotherServerSettingPage.Text = string.Format("{0}/{1}", pageNumber + 1, _UploadAnotherServerSettings.Length.ToString());
+                                            btnUploadAnotherServerSettingPageBack.Enabled = pageNumber > 0;
+                                            btnUploadAnotherServerSettingPageNext.Enabled = pageNumber + 1 < _UploadAnotherServerSettings.Length;
                                             showUploadAnotherServerSetting(_UploadAnotherServerSettings[pageNumber], errTextBox);
                                             return;
                                         }
@@ -704,9 +706,10 @@ namespace BrainsUpdateDownloader
 
             try
             {
-                FtpUpdateClient ftpWork = new FtpUpdateClient(hostName, portNo, user, pwd);     //クラス（FtpUpdateClient）のインスタンスする
-                ftpWork.CheckConnect();                                 //FTP接続
-                ftpWork.Dispose();                                      //接続きるがここに書かないと2回目の接続でエラー
+                using (FtpUpdateClient ftpWork = new FtpUpdateClient(hostName, portNo, user, pwd))     //クラス（FtpUpdateClient）のインスタンスする（抜けるときに接続きる。きらないと2回目の接続でエラー）
+                {
+                    ftpWork.CheckConnect();                                 //FTP接続
+                }
                 result = true;
             }
             catch (Exception)

@@ -62,7 +62,7 @@ namespace Utility
                     varTarget = varTarget.Replace("分", "");
 
                     if (comfn.IsNumeric(varTarget)) {
-                        dblReturn = double.Parse(varTarget);
+                        dblReturn = double.Parse(varTarget, System.Globalization.NumberStyles.Any);
                     }
                 }
             }
@@ -353,7 +353,7 @@ namespace Utility
                 string strFile = System.IO.Path.GetDirectoryName(argFile);
                 System.IO.Directory.SetCurrentDirectory(strFile + "\\");
                 Utility.Log.Info(strFile + @"\M16UTI32.exe /e " + argFile, "M16UTI32実行", "", "");
-                Process p = Process.Start(strFile + @"\M16UTI32.exe", @" /e " + argFile);
+                Process p = Process.Start(strFile + @"\M16UTI32.exe", @" /e """ + argFile + @"""");
                 p.WaitForExit();
             }
             catch (Exception ex)
@@ -393,34 +393,35 @@ namespace Utility
                 //OS名とService Pack名を取得
                 string Key = @"SOFTWARE\Microsoft\Windows NT\CurrentVersion";
 
-                RegistryKey regKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, remoteComputerName);
-                RegistryKey regSubKey = regKey.OpenSubKey(Key);
-
-                string[] Values = regSubKey.GetValueNames();
-
-                string strProductName = string.Empty;
-                string strCSDVersion = string.Empty;
-                string strI386 = string.Empty;
-                foreach (string Value in Values)
+                using (RegistryKey regKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, remoteComputerName))
+                using (RegistryKey regSubKey = regKey.OpenSubKey(Key))
                 {
-                    if (Value.ToLower() == "csdversion") 
-                    {
-                        strCSDVersion = regSubKey.GetValue(Value).ToString().Trim();
-                    }
-                    if (Value.ToLower() == "productname")
-                    {
-                        strProductName = regSubKey.GetValue(Value).ToString().Trim();
-                    }
-                }
-                regSubKey.Close();
+                    string[] Values = regSubKey.GetValueNames();
 
-                strI386 = getRegistryx86(remoteComputerName).ToString().Trim();
-                if (!string.IsNullOrEmpty(strI386)) 
-                { 
-                    strProductName = strProductName + " " + strI386; 
+                    string strProductName = string.Empty;
+                    string strCSDVersion = string.Empty;
+                    string strI386 = string.Empty;
+                    foreach (string Value in Values)
+                    {
+                        if (Value.ToLower() == "csdversion") 
+                        {
+                            strCSDVersion = regSubKey.GetValue(Value).ToString().Trim();
+                        }
+                        if (Value.ToLower() == "productname")
+                        {
+                            strProductName = regSubKey.GetValue(Value).ToString().Trim();
+                        }
+                    }
+                    regSubKey.Close();
+
+                    strI386 = getRegistryx86(remoteComputerName).ToString().Trim();
+                    if (!string.IsNullOrEmpty(strI386)) 
+                    { 
+                        strProductName = strProductName + " " + strI386; 
+                    }
+                    
+                    ret = strProductName + " " + strCSDVersion;
                 }
-                
-                ret = strProductName + " " + strCSDVersion;
             }
             catch (Exception ex)
             {
@@ -441,26 +442,27 @@ namespace Utility
 
                 string Key = @"SYSTEM\CurrentControlSet\Control\Session Manager\Environment";
 
-                RegistryKey regKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, remoteComputerName);
-                RegistryKey regSubKey = regKey.OpenSubKey(Key);
-
-                string[] Values = regSubKey.GetValueNames();
-
-                foreach (string Value in Values)
+                using (RegistryKey regKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, remoteComputerName))
+                using (RegistryKey regSubKey = regKey.OpenSubKey(Key))
                 {
-                    if (Value.ToUpper() == "PROCESSOR_ARCHITECTURE")
+                    string[] Values = regSubKey.GetValueNames();
+
+                    foreach (string Value in Values)
                     {
-                        string strx86 = regSubKey.GetValue(Value).ToString().Trim().ToLower();
-                        if (!string.IsNullOrEmpty(strx86))
+                        if (Value.ToUpper() == "PROCESSOR_ARCHITECTURE")
                         {
-                            if (strx86 != "x86")
+                            string strx86 = regSubKey.GetValue(Value).ToString().Trim().ToLower();
+                            if (!string.IsNullOrEmpty(strx86))
                             {
-                                return "64bit";
+                                if (strx86 != "x86")
+                                {
+                                    return "64bit";
+                                }
                             }
                         }
                     }
+                    regSubKey.Close();
                 }
-                regSubKey.Close();
             }
             catch (Exception ex)
             {

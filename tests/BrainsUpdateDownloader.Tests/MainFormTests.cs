@@ -127,6 +127,22 @@ namespace BrainsUpdateDownloader.Tests
         }
 
         [Fact]
+        public void M16UTI32には空白を含むファイル名を一つの引数で渡す()
+        {
+            string dir = TestEnv.MakeDir(Path.Combine(TestEnv.Reset("m16"), "Program Files"));
+            string tool = Path.Combine(dir, "M16UTI32.exe");
+            File.WriteAllText(tool, "#!/bin/sh\nprintf '%s\\n' \"$@\" > \"$(dirname \"$0\")/args.txt\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x \"" + tool + "\"").WaitForExit();
+            string data = Path.Combine(dir, "更新 データ.dat");
+            string cwd = Directory.GetCurrentDirectory();
+
+            try { Utility.comfn.ExecM16Uti32(data); }
+            finally { Directory.SetCurrentDirectory(cwd); }
+
+            Assert.Equal(new[] { "/e", data }, File.ReadAllLines(Path.Combine(dir, "args.txt")));
+        }
+
+        [Fact]
         public void トレイメニューで画面を表示し閉じるボタンでは隠れ終了で終わる()
         {
             string drsDir;
