@@ -706,10 +706,10 @@ namespace BrainsUpdateDownloader
 
             try
             {
-                using (FtpUpdateClient ftpWork = new FtpUpdateClient(hostName, portNo, user, pwd))     //クラス（FtpUpdateClient）のインスタンスする（抜けるときに接続きる。きらないと2回目の接続でエラー）
+                using (FtpUpdateClient ftpWork = new FtpUpdateClient(hostName, portNo, user, pwd))     //クラス（FtpUpdateClient）のインスタンスする
                 {
-                    ftpWork.CheckConnect();                                 //FTP接続
-                }
+                    ftpWork.CheckConnect();                             //FTP接続
+                }                                                       //接続きるがここに書かないと2回目の接続でエラー
                 result = true;
             }
             catch (Exception)
