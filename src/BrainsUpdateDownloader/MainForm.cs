@@ -15,7 +15,7 @@ namespace BrainsUpdateDownloader
         #region メンバー変数
         private Settings _Env;										// 環境変数
 		private bool _isLoad = false;
-		private bool _ExsitUpdate = false;							// BRAINSファイル更新データの有無
+		private bool _ExistUpdate = false;							// BRAINSファイル更新データの有無
     	private string _UpdateComment = "";							// BRAINSファイル更新データのコメント
         private string _UpdateZipFile = "";							// BRAINSファイル更新データのファイル
         private bool _isDownloading = false;						// ダウンロード中フラグ
@@ -93,7 +93,7 @@ namespace BrainsUpdateDownloader
                     WindowState = FormWindowState.Minimized;
 
 					if (_Env.UseDownloadFtp) DownloadFile();
-					showHistoty();
+					showHistory();
                     showAlert();
 				} 
 			}
@@ -192,7 +192,7 @@ namespace BrainsUpdateDownloader
 			this.Visible = true;
 			WindowState = FormWindowState.Normal;
             ShowInTaskbar = true;
-            showHistoty();
+            showHistory();
         }
         private void NotifyIcon1_DoubleClick(object sender, EventArgs e)
         {
@@ -264,7 +264,7 @@ namespace BrainsUpdateDownloader
             }
 
             // 更新履歴
-            showHistoty();
+            showHistory();
 
             // アラート
             showAlert();
@@ -287,7 +287,7 @@ namespace BrainsUpdateDownloader
         }
         #endregion
         #region その他
-        private void showHistoty()
+        private void showHistory()
         {
             try {
                 if (_Env == null) {
@@ -295,7 +295,7 @@ namespace BrainsUpdateDownloader
                 }
 
                 // BRAINSファイル更新履歴
-                this._ExsitUpdate = false;
+                this._ExistUpdate = false;
                 this.dgvHistory.DataSource = null;
                 this.dgvHistory.Columns.Clear();
                 this.dgvHistory.Rows.Clear();
@@ -317,10 +317,10 @@ namespace BrainsUpdateDownloader
                     string instDir = Reg.getKeyValue("DrsDir");
                     string instLog = instDir + "\\" + BrainsUpdFiles[aryCnt].InstallerLogFile;
                     string ym = BrainsUpdFiles[aryCnt].InstallerLogFile.ToLower().Replace("installer", "").Replace(".log", "");
-                    bool exsitLogFile = Reg.checkUpdate(instLog);
-                    if (!exsitLogFile && BrainsUpdFiles[aryCnt].UpdAgentOnly) {
+                    bool existLogFile = Reg.checkUpdate(instLog);
+                    if (!existLogFile && BrainsUpdFiles[aryCnt].UpdAgentOnly) {
                         if (DrsHomeReader.checkUpdateAgent(ym, this._Env.FileDir)) {
-                            exsitLogFile = true;
+                            existLogFile = true;
                         }
                     }
 
@@ -334,14 +334,14 @@ namespace BrainsUpdateDownloader
                         checkMark = "";
                     }
                     else {
-                        if (exsitLogFile) {
+                        if (existLogFile) {
                             // チェックあり
                             checkMark = "済";
                         }
-                        if (_ExsitUpdate == false) this.timerHistory.Enabled = false;
-                        if (_ExsitUpdate == false && !exsitLogFile) {
+                        if (_ExistUpdate == false) this.timerHistory.Enabled = false;
+                        if (_ExistUpdate == false && !existLogFile) {
                             // 未済があった場合
-                            this._ExsitUpdate = true;
+                            this._ExistUpdate = true;
                             _UpdateComment = BrainsUpdFiles[aryCnt].Comment;
                             _UpdateZipFile = BrainsUpdFiles[aryCnt].File;
 
@@ -420,7 +420,7 @@ namespace BrainsUpdateDownloader
                 return;
             }
             try {
-                showHistoty();
+                showHistory();
             }
             catch (Exception err) {
                 Utility.Log.Error(err);
@@ -437,7 +437,7 @@ namespace BrainsUpdateDownloader
             // 時間無制限ツールチップ、アイコンリセット
             notifyIcon1.Text = Utility.Const.AppTitle;
             notifyIcon1.Icon = Resources.brains;
-            showHistoty();
+            showHistory();
 
             // 最新の環境設定
             if (_Env == null) {
@@ -445,7 +445,7 @@ namespace BrainsUpdateDownloader
             }
 
             // 更新ファイルがない場合（全て未済でない）
-            if (!this._ExsitUpdate) {
+            if (!this._ExistUpdate) {
                 isDispEnd = true;
             }
 
@@ -758,7 +758,7 @@ namespace BrainsUpdateDownloader
                     }
                     else {
                         // 更新履歴
-                        this.showHistoty();
+                        this.showHistory();
 
                         // 更新通知
                         this.showAlert();
