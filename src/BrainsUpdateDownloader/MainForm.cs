@@ -452,13 +452,13 @@ namespace BrainsUpdateDownloader
             try {
                 string ym = _UpdateZipFile.ToLower().Replace("cd", "").Replace(".zip", "");
 
-                string srcDriDir = _Env.FileDir + "\\ドキュメント";
-                string tgtDriDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\BRAINSファイル更新の資料\\";
+                string srcDocDir = _Env.FileDir + "\\ドキュメント";
+                string tgtDocDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\BRAINSファイル更新の資料\\";
 
                 // ドキュメントファルダコピー
-                foreach (string dir in System.IO.Directory.GetDirectories(srcDriDir, "*", System.IO.SearchOption.TopDirectoryOnly)){
+                foreach (string dir in System.IO.Directory.GetDirectories(srcDocDir, "*", System.IO.SearchOption.TopDirectoryOnly)){
                     string[] tmps = dir.Split(new char[] { '\\', '/' });
-                    string tgtPath = tgtDriDir + "\\" + tmps[tmps.Length - 1];
+                    string tgtPath = tgtDocDir + "\\" + tmps[tmps.Length - 1];
                     if (!Directory.Exists(tgtPath)) {
                         Utility.comfn.CopyDirectory(dir, tgtPath);
                         Utility.Log.Info($"{dir} → {tgtPath}", "ドキュメントをコピー","","");
@@ -482,7 +482,7 @@ namespace BrainsUpdateDownloader
                         //ファイルコピー
                         string[] drfiles = System.IO.Directory.GetFiles(extractDir, "*", System.IO.SearchOption.AllDirectories);
                         foreach (string srcFile in drfiles){
-                            string tgtFile = srcDriDir + "\\" + ym + "\\" + Path.GetFileName(srcFile);
+                            string tgtFile = srcDocDir + "\\" + ym + "\\" + Path.GetFileName(srcFile);
 
                             if (!File.Exists(tgtFile)) {
                                 File.Copy(srcFile, tgtFile);
@@ -491,8 +491,8 @@ namespace BrainsUpdateDownloader
                         }
 
                         // マイドキュメント側にコピー
-                        Utility.comfn.CopyDirectory(extractDir, tgtDriDir + ym);
-                        Utility.Log.Info($"{srcDriDir} → {tgtDriDir}", "ドキュメントをマイドキュメントにコピー","","");
+                        Utility.comfn.CopyDirectory(extractDir, tgtDocDir + ym);
+                        Utility.Log.Info($"{srcDocDir} → {tgtDocDir}", "ドキュメントをマイドキュメントにコピー","","");
                     }
                 }
 
@@ -572,13 +572,13 @@ namespace BrainsUpdateDownloader
                 }
                 for (int i = 0; i <= upserverCount; i++) {           // 別サーバも含める
                     //アップロード先のフォルダ
-                    string UploadFtpHome = _Env.FileDir;
+                    string uploadDir = _Env.FileDir;
                     //アップロードターゲットが一つでもあれば、とりあえずDLする
                     if (i > 0) {
-                        UploadFtpHome = _Env.UploadAnotherServerSettings[i - 1].FileDir;
+                        uploadDir = _Env.UploadAnotherServerSettings[i - 1].FileDir;
                     }
 
-                    if (!string.IsNullOrEmpty(UploadFtpHome)) {
+                    if (!string.IsNullOrEmpty(uploadDir)) {
                         //アップロードターゲットのファイル名を取得
                         foreach (string line in fileLists) {
                             string fileName = line;
@@ -590,7 +590,7 @@ namespace BrainsUpdateDownloader
                                 fileName = paths[paths.Length - 1];
                             }
                             //アップロードターゲットにファイルがなければダウンロードする
-                            if (!System.IO.File.Exists(UploadFtpHome + "\\" + fileName)) {
+                            if (!System.IO.File.Exists(uploadDir + "\\" + fileName)) {
                                 srcFile = line;
                                 break;
                             }
@@ -655,12 +655,12 @@ namespace BrainsUpdateDownloader
 
                     for (int i = 0; i <= upserverCount; i++) {           // 別サーバも含める
                         //アップロード先のフォルダ
-                        string UploadFtpHome = _Env.FileDir;
+                        string uploadDir = _Env.FileDir;
                         //アップロードターゲットが一つでもあれば、とりあえずDLする
                         if (i > 0) {
-                            UploadFtpHome = _Env.UploadAnotherServerSettings[i - 1].FileDir;
+                            uploadDir = _Env.UploadAnotherServerSettings[i - 1].FileDir;
                         }
-                        if (!string.IsNullOrEmpty(UploadFtpHome)) {
+                        if (!string.IsNullOrEmpty(uploadDir)) {
                             //ファイルコピー
                             string hospName = _Env.HospName;
                             string hospTel = _Env.HospTel;
@@ -672,7 +672,7 @@ namespace BrainsUpdateDownloader
 
                             string[] drfiles = System.IO.Directory.GetFiles(ftpSrcDir, "*", System.IO.SearchOption.AllDirectories);
                             foreach (string file in drfiles) {
-                                string tgtFile = System.IO.Path.GetDirectoryName(file).Replace(ftpSrcDir, UploadFtpHome) + "\\" + Path.GetFileName(file).ToString();
+                                string tgtFile = System.IO.Path.GetDirectoryName(file).Replace(ftpSrcDir, uploadDir) + "\\" + Path.GetFileName(file).ToString();
                                 Utility.Log.Info($"{file} → {tgtFile}", "zip展開", "サーバにアップロード", hospName);
                                 try {
                                     if (!Directory.Exists(System.IO.Path.GetDirectoryName(tgtFile))) {
@@ -704,8 +704,8 @@ namespace BrainsUpdateDownloader
                                 }
                             }
                             //zipファイルコピー
-                            Utility.Log.Info($"{unzipfile} → {UploadFtpHome + "\\" + Path.GetFileName(unzipfile)}", "zip展開", "サーバにアップロード", hospName);
-                            File.Copy(unzipfile, UploadFtpHome + "\\" + Path.GetFileName(unzipfile), true);
+                            Utility.Log.Info($"{unzipfile} → {uploadDir + "\\" + Path.GetFileName(unzipfile)}", "zip展開", "サーバにアップロード", hospName);
+                            File.Copy(unzipfile, uploadDir + "\\" + Path.GetFileName(unzipfile), true);
 
                             // logファイル
                             logFileSrcPath = Utility.Const.AppPath + "\\Downloaded" + ym + ".log";
@@ -715,8 +715,8 @@ namespace BrainsUpdateDownloader
                                 sw.WriteLine(Utility.comfn.getPcName());
                                 sw.WriteLine(Utility.comfn.getRegistryProductName(Utility.comfn.getPcName()));
                             }
-                            Utility.Log.Info($"{logFileSrcPath} → {UploadFtpHome + "\\" + Path.GetFileName(logFileSrcPath)}", "zip展開", "サーバにアップロード", hospName);
-                            File.Copy(logFileSrcPath, UploadFtpHome + "\\" + Path.GetFileName(logFileSrcPath), true);
+                            Utility.Log.Info($"{logFileSrcPath} → {uploadDir + "\\" + Path.GetFileName(logFileSrcPath)}", "zip展開", "サーバにアップロード", hospName);
+                            File.Copy(logFileSrcPath, uploadDir + "\\" + Path.GetFileName(logFileSrcPath), true);
 
                             //FTPサーバーにアップロード
                             string cdymDirPath = Path.GetFileNameWithoutExtension(unzipfile).Replace("BrainsUpdate", "");
@@ -809,14 +809,14 @@ namespace BrainsUpdateDownloader
             filterDT = filterDT.AddDays(-32);
             nowDt = Utility.comfn.ToNumber(filterDT.ToString("yyyyMMdd"));
 
-            string[] folder_lists = System.IO.Directory.GetFiles(Utility.Const.AppPath + "\\Log", "*.log", System.IO.SearchOption.TopDirectoryOnly);
-            foreach (string childFile in folder_lists) {
+            string[] logFiles = System.IO.Directory.GetFiles(Utility.Const.AppPath + "\\Log", "*.log", System.IO.SearchOption.TopDirectoryOnly);
+            foreach (string childFile in logFiles) {
                 // 削除する
                 try {
                     string[] fileArray = Path.GetFileNameWithoutExtension(childFile).Split(new char[] { '_' });
                     if ((fileArray != null) && (fileArray.Length > 1)) {
-                        Double toInt = Utility.comfn.ToNumber(fileArray[1]);
-                        if (toInt <= nowDt) {
+                        Double fileDt = Utility.comfn.ToNumber(fileArray[1]);
+                        if (fileDt <= nowDt) {
                             File.Delete(childFile);
                             Utility.Log.Info(childFile, "delete","","");
                         }

@@ -27,8 +27,8 @@ namespace BrainsUpdateDownloader
         #region ZIP解凍ユーティリティメソッド
         /// <summary> ZIP解凍を行います。 </summary>
         /// <param name="sZipFilePath">解凍するZIPファイルのパス</param>
-        /// <param name="sDustFolder">解凍先のフォルダパス</param>
-        public static void Extract(string sZipFilePath, string sDustFolder)
+        /// <param name="sDestFolder">解凍先のフォルダパス</param>
+        public static void Extract(string sZipFilePath, string sDestFolder)
         {
             // One static lock serializes every Extract call, so the native library is never
             // entered from two threads at once.
@@ -40,7 +40,7 @@ namespace BrainsUpdateDownloader
                 // Each path is wrapped in double quotes so spaces survive; the trailing backslash
                 // makes the second argument read as the extraction folder. A path that already
                 // ends in a backslash gets a doubled one.
-                string sCmd = string.Format("-x -o -q --i {0}{1}{0} {0}{2}\\{0} *.*", "\"", sZipFilePath, sDustFolder);
+                string sCmd = string.Format("-x -o -q --i {0}{1}{0} {0}{2}\\{0} *.*", "\"", sZipFilePath, sDestFolder);
                 try
                 {
                     int iUnZipRtn = UnZip(IntPtr.Zero, sCmd, sb, sb.Capacity);
