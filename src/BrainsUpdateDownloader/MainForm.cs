@@ -672,7 +672,7 @@ namespace BrainsUpdateDownloader
 
                             string[] drfiles = System.IO.Directory.GetFiles(ftpSrcDir, "*", System.IO.SearchOption.AllDirectories);
                             foreach (string file in drfiles) {
-                                string tgtFile = System.IO.Path.GetDirectoryName(file).Replace(ftpSrcDir, uploadDir) + "\\" + Path.GetFileName(file).ToString();
+                                string tgtFile = System.IO.Path.GetDirectoryName(file).Replace(ftpSrcDir, uploadDir) + "\\" + Path.GetFileName(file);
                                 Utility.Log.Info($"{file} → {tgtFile}", "zip展開", "サーバにアップロード", hospName);
                                 try {
                                     if (!Directory.Exists(System.IO.Path.GetDirectoryName(tgtFile))) {

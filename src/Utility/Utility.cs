@@ -414,7 +414,7 @@ namespace Utility
                     }
                     regSubKey.Close();
 
-                    strI386 = getRegistryx86(remoteComputerName).ToString().Trim();
+                    strI386 = getRegistryx86(remoteComputerName).Trim();
                     if (!string.IsNullOrEmpty(strI386)) 
                     { 
                         strProductName = strProductName + " " + strI386; 
